@@ -135,7 +135,7 @@ namespace Beaver.Unfold.Install
         static string getVersionName(string cadVersionCode)
         {
             string cadVersionName;
-            switch (cadVersionCode)
+            switch (cadVersionCode.ToUpperInvariant())
             {
                 case "R17.0": cadVersionName = "CAD 2007"; break;
                 case "R17.1": cadVersionName = "CAD 2008"; break;
