@@ -20,7 +20,7 @@ namespace Beaver.Install
             {
                 MessageBox.Show("不能在压缩包中运行安装程序\r\n①解压文件到文件夹下\r\n②运行安装程序", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            else if (fileName.Split('\\').Length < 3)
+            else if (fileName.Split('\\', '/').Length < 3)
             {
                 MessageBox.Show("不能在根目录中运行安装程序\r\n①创建文件夹\r\n②解压文件到文件夹下", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }

@@ -37,7 +37,7 @@ namespace Beaver.Tests
         /// </summary>
         public static List<string> Click(Form form, string button)
         {
-            return Run(((Button)form.Controls.Find(button, true)[0]).PerformClick);
+            return Run(Find<Button>(form, button).PerformClick);
         }
 
         public static T Find<T>(Form form, string name) where T : Control

@@ -1,4 +1,4 @@
-namespace Beaver.Install
+namespace Beaver.Core.Model
 {
     /// <summary>
     /// Pairs a supported CAD release with its substitute release name.
