@@ -489,7 +489,7 @@ namespace Beaver.Install
             string filePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             // The updater is looked up next to this executable, unlike plugin builds. If it is
             // absent, the click does nothing.
-            string path = filePath + "\\Beaver.AutoUpdate.exe";
+            string path = Path.Combine(filePath, "Beaver.AutoUpdate.exe");
             if (File.Exists(path))
             {
                 string para = " ";

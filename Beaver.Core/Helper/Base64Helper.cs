@@ -15,5 +15,13 @@ namespace Beaver.Core.Helper
         {
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
         }
+
+        /// <summary>
+        /// 将 Base64 解码为 UTF-8 文本
+        /// </summary>
+        public static string Base64Decode(string base64)
+        {
+            return Encoding.UTF8.GetString(Convert.FromBase64String(base64));
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using Beaver.Core.Model;
 
@@ -51,6 +52,32 @@ namespace Beaver.Core.Helper
                 ("24.0", "zwcad")
             };
             return families.Select(f => new SupportVersion { CadVersion = f.Item1, ReplaceVersion = f.Item2 }).ToList();
+        }
+
+        /// <summary>
+        /// 将字节数显示为 B、KB、MB 或 GB
+        /// </summary>
+        /// <param name="size">字节数</param>
+        /// <param name="decimals">保留的小数位数</param>
+        public static string GetAutoSizeString(long size, int decimals)
+        {
+            string[] units = { "B", "KB", "MB", "GB" };
+            double value = size;
+            int unit = 0;
+            while (value >= 1024 && unit < units.Length - 1)
+            {
+                value /= 1024;
+                unit++;
+            }
+            return Math.Round(value, decimals) + units[unit];
+        }
+
+        /// <summary>
+        /// 打开网址或启动程序
+        /// </summary>
+        public static void OpenWebUrl(string url)
+        {
+            Process.Start(url);
         }
     }
 }

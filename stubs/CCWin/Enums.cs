@@ -10,6 +10,15 @@ namespace CCWin.SkinClass
         Hover,
         Pressed
     }
+
+    /// <summary>
+    /// Which corners are drawn round.
+    /// </summary>
+    public enum RoundStyle
+    {
+        None,
+        All
+    }
 }
 
 namespace CCWin.SkinControl
@@ -21,5 +30,13 @@ namespace CCWin.SkinControl
     {
         None,
         Img
+    }
+
+    /// <summary>
+    /// A label's text effect.
+    /// </summary>
+    public enum ArtTextStyle
+    {
+        None
     }
 }

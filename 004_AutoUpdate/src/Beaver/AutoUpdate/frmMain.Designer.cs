@@ -115,7 +115,7 @@ namespace Beaver.AutoUpdate
             // col_Size
             // 
             this.col_Size.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.col_Size.DataPropertyName = "SynSpeed";
+            this.col_Size.DataPropertyName = "FileSizeString";
             dataGridViewCellStyle7.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             this.col_Size.DefaultCellStyle = dataGridViewCellStyle7;
             this.col_Size.FillWeight = 80F;

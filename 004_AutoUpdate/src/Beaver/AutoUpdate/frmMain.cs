@@ -278,7 +278,7 @@ namespace Beaver.AutoUpdate
                 {
                     throw new InvalidOperationException("文件路径无效：" + FileInfo.DocName);
                 }
-                string temppath = filePath.Substring(0, filePath.LastIndexOf('\\'));
+                string temppath = Path.GetDirectoryName(filePath);
                 if (!Directory.Exists(temppath)) Directory.CreateDirectory(temppath);
                 string strUrl = this.updateConfig.ServerUrl + FileInfo.DocName.Replace("\\", "/");
                 DownClient.DownloadFileAsync(new Uri(strUrl), filePath, FileInfo);
