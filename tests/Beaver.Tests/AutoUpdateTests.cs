@@ -54,7 +54,7 @@ namespace Beaver.Tests
             return Dialogs.Run(form.Show);
         }
 
-        private string Text(string control) => form.Controls.Find(control, true)[0].Text;
+        private string Text(string control) => Dialogs.Find<Control>(form, control).Text;
 
         private void WaitFor(string control, string text)
         {
@@ -72,7 +72,7 @@ namespace Beaver.Tests
                 Assert.Equal("hello", File.ReadAllText(Path.Combine(ExeFolder, folder, "a.txt")));
                 Assert.Equal("world!!", File.ReadAllText(Path.Combine(ExeFolder, folder, "sub", "b.txt")));
                 Assert.Equal("大小：12B/12B", Text("lbl_Size"));
-                var grid = (DataGridView)form.Controls.Find("dgvDownLoad", true)[0];
+                var grid = Dialogs.Find<DataGridView>(form, "dgvDownLoad");
                 Assert.Equal(new[] { "5B", "7B" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["col_Size"].FormattedValue));
             }
         }

@@ -40,9 +40,9 @@ namespace Beaver.Tests
             return Run(Find<Button>(form, button).PerformClick);
         }
 
-        public static T Find<T>(Form form, string name) where T : Control
+        public static T Find<T>(Control parent, string name) where T : Control
         {
-            return (T)form.Controls.Find(name, true)[0];
+            return (T)parent.Controls.Find(name, true)[0];
         }
     }
 }

@@ -35,10 +35,10 @@ namespace Beaver.Tests
 
         private static T Find<T>(string tab, string name) where T : Control
         {
-            return (T)Tabs.TabPages.Cast<TabPage>().Single(p => p.Text == tab).Controls.Find(name, true)[0];
+            return Dialogs.Find<T>(Tabs.TabPages.Cast<TabPage>().Single(p => p.Text == tab), name);
         }
 
-        internal static void Raise(Control control, string method)
+        private static void Raise(Control control, string method)
         {
             control.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }
