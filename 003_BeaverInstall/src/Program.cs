@@ -16,7 +16,7 @@ namespace Beaver.Install
             // root: "D:\setup.exe" splits into two parts, fewer than three.
             string fileName = Application.ExecutablePath;
 
-            if (fileName.Contains("\\AppData\\Local\\Temp"))
+            if (fileName.Replace('/', '\\').Contains("\\AppData\\Local\\Temp"))
             {
                 MessageBox.Show("不能在压缩包中运行安装程序\r\n①解压文件到文件夹下\r\n②运行安装程序", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
