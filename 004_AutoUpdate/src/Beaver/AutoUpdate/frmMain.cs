@@ -125,7 +125,8 @@ namespace Beaver.AutoUpdate
             Process[] processList = Process.GetProcesses();
             for (int i = 0; i < processList.Length; i++)
             {
-                if (processList[i].ProcessName.Contains("acad"))
+                string processName; try { processName = processList[i].ProcessName; } catch (InvalidOperationException) { continue; }
+                if (processName.Contains("acad"))
                 {
                     DialogResult dr = MessageBox.Show("检测存在打开的CAD是否关闭", "关闭提示", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                     if (dr == DialogResult.Yes)
