@@ -1002,16 +1002,15 @@ namespace Beaver.Service
                 // returns false.
                 using (FileStream writer = File.Create(localPath))
                 {
-                    // ResponseWriter streams the body straight into the file without buffering it
-                    // in memory. The response stream is disposed inside the callback, and the
-                    // FileStream is disposed by the using block around it.
-                    RestRequest restRequest = new RestRequest { ResponseWriter = responseStream => { using (responseStream) responseStream.CopyTo(writer); } };
-                    // DownloadData's return value is ignored because the bytes have already gone
-                    // to the writer. The HTTP status is never checked, so an error page from the
-                    // server is saved as the file and the method returns true.
-                    restClient.DownloadData(restRequest);
+                    // AdvancedResponseWriter streams the body straight into the file without
+                    // buffering it in memory, and only for a 200: an error page is not written. The
+                    // response stream is disposed inside the callback, and the FileStream is
+                    // disposed by the using block around it.
+                    RestRequest restRequest = new RestRequest { AdvancedResponseWriter = (responseStream, response) => { using (responseStream) if (response.StatusCode == HttpStatusCode.OK) responseStream.CopyTo(writer); } };
+                    // Execute does not throw on a transport failure; that, and any status but 200,
+                    // returns false.
+                    return restClient.Execute(restRequest).StatusCode == HttpStatusCode.OK;
                 }
-                return true;
             }
             catch
             {

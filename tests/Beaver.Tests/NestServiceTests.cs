@@ -146,7 +146,7 @@ namespace Beaver.Tests
         [Fact]
         public void FilesAreFetchedAsTextOrWrittenToDisk()
         {
-            using (var server = new TestServer((r, b) => r.Url.AbsolutePath == "/a.svg" ? (200, "<svg/>") : (404, "")))
+            using (var server = new TestServer((r, b) => r.Url.AbsolutePath == "/a.svg" ? (200, "<svg/>") : (404, "not found")))
             {
                 var svg = Service(server).GetSvgFile(server.Url + "a.svg");
                 Assert.True(svg.Success);
@@ -158,6 +158,8 @@ namespace Beaver.Tests
                 string local = Path.GetTempFileName();
                 Assert.True(Service(server).DownFile(server.Url + "a.svg", local));
                 Assert.Equal("<svg/>", File.ReadAllText(local));
+                Assert.False(Service(server).DownFile(server.Url + "b.svg", local));
+                Assert.Equal("", File.ReadAllText(local));
                 File.Delete(local);
             }
         }
