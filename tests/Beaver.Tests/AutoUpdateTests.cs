@@ -95,15 +95,18 @@ namespace Beaver.Tests
         }
 
         [Fact]
-        public void AMissingConfigIsWrittenWithTheDefaults()
+        public void AMissingConfigIsWrittenWithTheDefaultsAndAnUnreachableServerIsReported()
         {
             File.Delete(ConfigPath);
+            // A list left by an earlier update is not taken for the one that could not be fetched.
+            Directory.CreateDirectory(ExeFolder + folder);
+            File.WriteAllText(Path.Combine(ExeFolder + folder, "ClentFile.xml"), "<ClentFile><Files /></ClentFile>");
             // The default server is not here: a proxy on a closed local port makes its fetch fail at once.
             IWebProxy proxy = WebRequest.DefaultWebProxy;
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + TestServer.FreePort());
             try
             {
-                Start();
+                Assert.Equal(new[] { "找不到更新配置" }, Start());
             }
             finally
             {

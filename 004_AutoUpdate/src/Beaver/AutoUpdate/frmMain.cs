@@ -121,7 +121,7 @@ namespace Beaver.AutoUpdate
                 Directory.CreateDirectory(workPath1);
             }
             string xmlPath = workPath + applicationType + @"\ClentFile.xml";
-            webclinet.DownloadFile(xmlUrl, xmlPath);
+            try { webclinet.DownloadFile(xmlUrl, xmlPath); } catch (WebException) { File.Delete(xmlPath); }
             Process[] processList = Process.GetProcesses();
             for (int i = 0; i < processList.Length; i++)
             {
@@ -245,7 +245,7 @@ namespace Beaver.AutoUpdate
             if (isConnected())
             {
                 ThreadPool.SetMaxThreads(4, 4);
-                foreach (SynFileInfo FileInfo in l_SynFileInfoList)
+                foreach (SynFileInfo FileInfo in l_SynFileInfoList.ToArray())
                 {
                     StartDownLoad(FileInfo);
                 }
@@ -287,6 +287,7 @@ namespace Beaver.AutoUpdate
             catch (Exception ex)
             {
                 ShowError(ex.Message, "错误提示");
+                client_DownloadFileCompleted(this, new AsyncCompletedEventArgs(ex, false, FileInfo));
             }
         }
         #endregion
@@ -299,7 +300,7 @@ namespace Beaver.AutoUpdate
                 DownloadCompliteFileInfo.Image = Resources.cross;
                 DownloadCompliteFileInfo.SynSpeed = "0%";
                 //如果下载失败，后回退下载数据
-                downloadSize -= DownloadCompliteFileInfo.DownSize;
+                downloadSize -= DownloadCompliteFileInfo.SynSize;
                 errorCount = errorCount + 1;
             }
             else
