@@ -111,16 +111,16 @@ namespace Beaver.Nest.Plugin
 			porpMenu.AddMenuItem(porpMenu.Count + 1, "套料", "NEST\n");
 			porpMenu.AddMenuItem(porpMenu.Count + 1, "参数", "USET\n");
 			var toolMenu = porpMenu.AddSubMenu(porpMenu.Count + 1, "工具");
-			// Positions inside the submenu are counted from porpMenu, not toolMenu, so they rise
-			// with the parent menu's item count.
-			toolMenu.AddMenuItem(porpMenu.Count + 1, "合并DXF", "MDXF\n");
-			toolMenu.AddMenuItem(porpMenu.Count + 1, "Z轴归零", "ZAE\n");
-			toolMenu.AddMenuItem(porpMenu.Count + 1, "统一标高", "TYBG\n");
-			toolMenu.AddMenuItem(porpMenu.Count + 1, "水平摆正", "NLS\n");
-			toolMenu.AddMenuItem(porpMenu.Count + 1, "重叠删除", "NOD\n");
-			toolMenu.AddMenuItem(porpMenu.Count + 1, "快速并线", "NJL\n");
-			toolMenu.AddMenuItem(porpMenu.Count + 1, "快速分层", "NRL\n");
-			toolMenu.AddMenuItem(porpMenu.Count + 1, "文本互转", "NTC\n");
+			// Positions inside the submenu are counted from toolMenu, so each tool goes after the
+			// ones already added.
+			toolMenu.AddMenuItem(toolMenu.Count + 1, "合并DXF", "MDXF\n");
+			toolMenu.AddMenuItem(toolMenu.Count + 1, "Z轴归零", "ZAE\n");
+			toolMenu.AddMenuItem(toolMenu.Count + 1, "统一标高", "TYBG\n");
+			toolMenu.AddMenuItem(toolMenu.Count + 1, "水平摆正", "NLS\n");
+			toolMenu.AddMenuItem(toolMenu.Count + 1, "重叠删除", "NOD\n");
+			toolMenu.AddMenuItem(toolMenu.Count + 1, "快速并线", "NJL\n");
+			toolMenu.AddMenuItem(toolMenu.Count + 1, "快速分层", "NRL\n");
+			toolMenu.AddMenuItem(toolMenu.Count + 1, "文本互转", "NTC\n");
 			porpMenu.AddSeparator(porpMenu.Count + 1);
 			porpMenu.AddMenuItem(porpMenu.Count + 1, "关于  ", "HLGY\n");
 			// Count + 1 places the menu after every menu already in the menu bar.
