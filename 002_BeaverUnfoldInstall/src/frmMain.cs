@@ -203,6 +203,7 @@ namespace Beaver.Unfold.Install
                 {
                     RegistryKey lastReg = acadReg.OpenSubKey(code);
                     string[] lastRegNames = lastReg.GetSubKeyNames();
+                    lastReg.Close();
                     foreach (string verName in lastRegNames)
                     {
                         // Same "804" suffix test as GetAutoCADVersionsLanguage, so a version is
@@ -215,6 +216,7 @@ namespace Beaver.Unfold.Install
                     }
                 }
             }  
+            acadReg.Close();
             return listAutoCADVersions;
         }
 
@@ -229,6 +231,7 @@ namespace Beaver.Unfold.Install
             RegistryKey hkCu = Registry.CurrentUser; // HKEY_CURRENT_USER
             RegistryKey acadReg = hkCu.OpenSubKey(@"Software\Autodesk\AutoCAD");
             RegistryKey cadReg= acadReg.OpenSubKey(cadVersionCode);
+            acadReg.Close();
             string[] cadVersions = cadReg.GetSubKeyNames();
             foreach (string code in cadVersions)
             { 
@@ -238,6 +241,7 @@ namespace Beaver.Unfold.Install
                     break;
                 }
             }
+            cadReg.Close();
             // Null when no subkey name ends in "804"; both callers treat that as failure.
             return lastReg;//默认返回简体中文
         }
@@ -259,6 +263,7 @@ namespace Beaver.Unfold.Install
             if (versionKey == null) return false;
             //去处根节点完整路径给自动创建
             string rootKeyName = versionKey.Name.Substring(Registry.CurrentUser.Name.Length+1);
+            versionKey.Close();
             // CreateSubKey opens Applications if it exists or creates it, writable either way.
             RegistryKey regKey = parentKey.CreateSubKey(rootKeyName + @"\Applications");
             // The load button passes overwrite = true, so an existing entry of the same name is
@@ -270,6 +275,8 @@ namespace Beaver.Unfold.Install
             addKey.SetValue("LOADCTRLS", flagLOADCTRLS, RegistryValueKind.DWord);
             addKey.SetValue("LOADER", appPath, RegistryValueKind.String);
             addKey.SetValue("MANAGED", 1, RegistryValueKind.DWord);
+            addKey.Close();
+            regKey.Close();
             return true;
         }
 		/// <summary>
@@ -286,6 +293,7 @@ namespace Beaver.Unfold.Install
 
                 if (versionKey == null) return false;
                 string rootKeyName = versionKey.Name.Substring(Registry.CurrentUser.Name.Length + 1);//去处根节点完整路径给自动创建
+                versionKey.Close();
                 // Opened writable so DeleteSubKeyTree is allowed. Any exception here, including a
                 // missing Applications key, is reported as failure by the catch below.
                 RegistryKey appKey = Registry.CurrentUser.OpenSubKey(rootKeyName + @"\Applications", true);
@@ -293,6 +301,8 @@ namespace Beaver.Unfold.Install
                 // An entry that is already absent counts as a successful unload.
                 if (regKey != null)
                     appKey.DeleteSubKeyTree(appName);
+                regKey?.Close();
+                appKey.Close();
             }
             catch
             {
