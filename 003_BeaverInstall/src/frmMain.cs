@@ -249,6 +249,7 @@ namespace Beaver.Install
                         RegistryKey opsVer = opsAc.OpenSubKey(verKey);
 
                         string[] lanKeys = opsVer.GetSubKeyNames();
+                        opsVer.Close();
 
                         foreach (string lanKey in lanKeys)
                         {
@@ -262,6 +263,7 @@ namespace Beaver.Install
                         }
                     }
                 }
+                opsAc.Close();
             }
 
             RegistryKey opsZWAc = reg.OpenSubKey(@"Software\ZWSOFT\ZWCAD");
@@ -276,6 +278,7 @@ namespace Beaver.Install
                     string cadName = "ZW  " + verKey;
                     result.Add(cadName);
                 }
+                opsZWAc.Close();
             }
             return result;
         }
@@ -306,6 +309,8 @@ namespace Beaver.Install
             opsPlane.SetValue("LOADCTRLS", flagLOADCTRLS, RegistryValueKind.DWord);
             opsPlane.SetValue("LOADER", appPath, RegistryValueKind.String);
             opsPlane.SetValue("MANAGED", 1, RegistryValueKind.DWord);
+            opsPlane.Close();
+            opsApp.Close();
             return true;
         }
 
@@ -384,6 +389,8 @@ namespace Beaver.Install
                         break;
                     }
                 }
+                opsVer.Close();
+                opsAc.Close();
             }
             return result;
         }
@@ -405,6 +412,7 @@ namespace Beaver.Install
             // writing. "HKEY_CURRENT_USER\Software\Autodesk\AutoCAD\<ver>\<lang>" becomes
             // "Software\Autodesk\AutoCAD\<ver>\<lang>", and the +1 drops the backslash.
             string name = ops.Name.Substring(Registry.CurrentUser.Name.Length + 1);
+            ops.Close();
             RegistryKey reg = Registry.CurrentUser;
             RegistryKey opsApp = reg.CreateSubKey(name + "\\Applications");    // 创建或获取指定路径下的子项
             if (!overwrite && opsApp.GetSubKeyNames().Contains(subKey))
@@ -415,6 +423,8 @@ namespace Beaver.Install
             opsPlane.SetValue("LOADCTRLS", flagLOADCTRLS, RegistryValueKind.DWord);
             opsPlane.SetValue("LOADER", appPath, RegistryValueKind.String);           // DLL路径
             opsPlane.SetValue("MANAGED", 1, RegistryValueKind.DWord);                 // 是否托管
+            opsPlane.Close();
+            opsApp.Close();
             return true;
         }
 
@@ -431,6 +441,7 @@ namespace Beaver.Install
                 if (ops == null) return false;
 
                 string name = ops.Name.Substring(Registry.CurrentUser.Name.Length + 1);
+                ops.Close();
                 RegistryKey reg = Registry.CurrentUser;
                 RegistryKey opsApp = reg.OpenSubKey(name + "\\Applications", true); // 获取制定name路径下的的子项
 
@@ -439,6 +450,8 @@ namespace Beaver.Install
                     RegistryKey opsPlane = opsApp.OpenSubKey(subKey); // 获取指定的注册表项
                     if (opsPlane != null)
                         opsApp.DeleteSubKeyTree(subKey);   // 删除子键
+                    opsPlane?.Close();
+                    opsApp.Close();
                 }
             }
             catch
