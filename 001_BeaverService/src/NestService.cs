@@ -191,9 +191,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
             request.AddJsonBody(input);
-            var resp = this.ApiExecute<LoginResult>(request);
-
-            return resp;
+            return this.ApiExecute<LoginResult>(request);
         }
 
         /// <summary>
@@ -210,9 +208,7 @@ namespace Beaver.Service
             // comes back is passed unchanged to UploadFile, which sends its fields to the storage
             // endpoint.
             request.AddParameter("contentType", contentType);
-            var resp = this.ApiExecute<UploadPolicy>(request);
-
-            return resp;
+            return this.ApiExecute<UploadPolicy>(request);
         }
         /// <summary>
         /// 获取可选择的租户
@@ -225,9 +221,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<List<TenantInfo>>(request);
-
-            return resp;
+            return this.ApiExecute<List<TenantInfo>>(request);
         }
         /// <summary>
         /// 切换租户
@@ -241,9 +235,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
             request.AddJsonBody(input);
-            var resp = this.ApiExecute<SwitchResult>(request);
-
-            return resp;
+            return this.ApiExecute<SwitchResult>(request);
         }
         /// <summary>
         /// 发送短信验证码
@@ -271,9 +263,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
             request.AddJsonBody(input);
-            var resp = this.ApiExecute<TenantInfo>(request);
-
-            return resp;
+            return this.ApiExecute<TenantInfo>(request);
         }
         /// <summary>
         /// 修改密码
@@ -318,9 +308,7 @@ namespace Beaver.Service
             // ToString. The server therefore receives the member name, not its number.
             request.AddParameter("EditionType", editionType);
 
-            var resp = this.ApiExecute<EditionInfo>(request);
-
-            return resp;
+            return this.ApiExecute<EditionInfo>(request);
         }
 
         /// <summary>
@@ -335,9 +323,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
             request.AddJsonBody(input);
-            var resp = this.ApiExecute<TenantInfo>(request);
-            
-            return resp;
+            return this.ApiExecute<TenantInfo>(request);
         }
         /// <summary>
         /// 创建操作日志
@@ -352,9 +338,7 @@ namespace Beaver.Service
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
             request.AddJsonBody(input);
-            var resp = ApiExecute(request);
-
-            return resp;
+            return ApiExecute(request);
         }
         /// <summary>
         /// 获取充值价格配置
@@ -371,9 +355,7 @@ namespace Beaver.Service
             // calls.
             request.AddParameter("ProviderName", "F");
             request.AddParameter("ProviderKey", providerKey);
-            var resp = this.ApiExecute<List<PriceGroup>>(request);
-
-            return resp;
+            return this.ApiExecute<List<PriceGroup>>(request);
         }
         /// <summary>
         /// 获取互联网端配置的价格
@@ -385,9 +367,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<List<PriceItem>>(request);
-
-            return resp;
+            return this.ApiExecute<List<PriceItem>>(request);
         }
         /// <summary>
         /// 创建充值订单
@@ -402,9 +382,7 @@ namespace Beaver.Service
             };
 
             request.AddJsonBody(input);
-            var resp = this.ApiExecute<UserOrder>(request);
-
-            return resp;
+            return this.ApiExecute<UserOrder>(request);
         }
         /// <summary>
         /// 订单支付
@@ -430,9 +408,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<UserBindCode>(request);
-
-            return resp;
+            return this.ApiExecute<UserBindCode>(request);
         }
         /// <summary>
         /// 获取绑定url
@@ -444,9 +420,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<UserBindUrl>(request);
-
-            return resp;
+            return this.ApiExecute<UserBindUrl>(request);
         }
         /// <summary>
         /// 获取个人信息
@@ -459,9 +433,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<UserProfile>(request);
-
-            return resp;
+            return this.ApiExecute<UserProfile>(request);
         }
         /// <summary>
         /// 订阅
@@ -488,9 +460,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<List<SubscribeOption>>(request);
-
-            return resp;
+            return this.ApiExecute<List<SubscribeOption>>(request);
         }
         /// <summary>
         /// 获取材质选项
@@ -502,8 +472,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<List<MaterialTextureViewDto>>(request);
-            return resp;
+            return this.ApiExecute<List<MaterialTextureViewDto>>(request);
         }
         /// <summary>
         /// 获取所有材质选项
@@ -515,9 +484,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<List<MaterialTextureViewDto>>(request);
-
-            return resp;
+            return this.ApiExecute<List<MaterialTextureViewDto>>(request);
         }
 
         public ApiResult<List<BendCoefficientDto>> GetAllBendCoefficients()
@@ -526,9 +493,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<List<BendCoefficientDto>>(request);
-
-            return resp;
+            return this.ApiExecute<List<BendCoefficientDto>>(request);
         }
         /// <summary>
         /// 获取材质板材库配置
@@ -541,9 +506,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<List<PlateMaterialSizeViewDto>>(request);
-
-            return resp;
+            return this.ApiExecute<List<PlateMaterialSizeViewDto>>(request);
         }
         /// <summary>
         /// 获取可用的活动材料
@@ -570,9 +533,7 @@ namespace Beaver.Service
             {
                 request.AddParameter("thicknesses", thickness);
             }
-            var resp = this.ApiExecute<List<NestOrderMaterialDto>>(request);
-            
-            return resp;
+            return this.ApiExecute<List<NestOrderMaterialDto>>(request);
         }
         /// <summary>
         /// 获取可用的非活动材料
@@ -595,9 +556,7 @@ namespace Beaver.Service
             {
                 request.AddParameter("thicknesses", thickness);
             }
-            var resp = this.ApiExecute<List<NestOrderMaterialDto>>(request);
-
-            return resp;
+            return this.ApiExecute<List<NestOrderMaterialDto>>(request);
         }
         /// <summary>
         /// 获取方案分页数据
@@ -619,9 +578,7 @@ namespace Beaver.Service
             request.AddParameter("Filter", input.Filter);
             request.AddParameter("Sorting", input.Sorting);
 
-            var resp = this.ApiExecute<PagedResult<ProjectViewDto>>(request);
-
-            return resp;
+            return this.ApiExecute<PagedResult<ProjectViewDto>>(request);
         }
         /// <summary>
         /// 获取方案列表
@@ -633,9 +590,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<List<ProjectOption>>(request);
-
-            return resp;
+            return this.ApiExecute<List<ProjectOption>>(request);
         }
         /// <summary>
         /// 获取某个方案
@@ -647,9 +602,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<ProjectViewDto>(request);
-
-            return resp;
+            return this.ApiExecute<ProjectViewDto>(request);
         }
         /// <summary>
         /// 删除某个方案
@@ -662,9 +615,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
 
-            var resp = this.ApiExecute(request);
-
-            return resp;
+            return this.ApiExecute(request);
         }
         /// <summary>
         /// 撤销上传
@@ -692,9 +643,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
             request.AddJsonBody(input);
-            var resp = this.ApiExecute(request);
-
-            return resp;
+            return this.ApiExecute(request);
         }
         /// <summary>
         /// 创建方案
@@ -707,9 +656,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
             request.AddJsonBody(input);
-            var resp = this.ApiExecute<ProjectOption>(request);
-
-            return resp;
+            return this.ApiExecute<ProjectOption>(request);
         }
         /// <summary>
         /// 更新方案
@@ -724,9 +671,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
             request.AddJsonBody(input);
-            var resp = this.ApiExecute<ProjectOption>(request);
-
-            return resp;
+            return this.ApiExecute<ProjectOption>(request);
         }
         /// <summary>
         /// 创建副本方案
@@ -740,9 +685,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
             request.AddJsonBody(input);
-            var resp = this.ApiExecute<ProjectOption>(request);
-
-            return resp;
+            return this.ApiExecute<ProjectOption>(request);
         }
         /// <summary>
         /// 创建订单
@@ -768,9 +711,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<List<NestOrderViewDto>>(request);
-
-            return resp;
+            return this.ApiExecute<List<NestOrderViewDto>>(request);
         }
         /// <summary>
         /// 获取方案文件列表
@@ -787,9 +728,7 @@ namespace Beaver.Service
             // the member name through ToString.
             request.AddParameter("FileType", input.FileType);
             request.AddParameter("Filter", input.Filter);
-            var resp = this.ApiExecute<List<ProjectFileDto>>(request);
-
-            return resp;
+            return this.ApiExecute<List<ProjectFileDto>>(request);
         }
         /// <summary>
         /// 创建方案附件
@@ -803,9 +742,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
             request.AddJsonBody(input);
-            var resp = this.ApiExecute<ProjectFileDto>(request);
-
-            return resp;
+            return this.ApiExecute<ProjectFileDto>(request);
         }
         /// <summary>
         /// 删除方案附件
@@ -819,8 +756,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
 
-            // The second semicolon is an empty statement and does nothing.
-            return ApiExecute(request); ;
+            return ApiExecute(request);
         }
 
         /// <summary>
@@ -834,9 +770,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = ApiExecute(request);
-
-            return resp;
+            return ApiExecute(request);
         }
         /// <summary>
         /// 删除排料单 
@@ -895,7 +829,7 @@ namespace Beaver.Service
                     // example, an upload URI ending in ".com" and key "a/b.dxf" give
                     // "….com/a/b.dxf". If RequestUri already ends in "/", the result contains a
                     // double slash.
-                    return resultModel = new ApiResult<string>(true, uploadPolicy.RequestUri + "/" + key, uploadPolicy.RequestUri + "/" + key);
+                    return new ApiResult<string>(true, uploadPolicy.RequestUri + "/" + key, uploadPolicy.RequestUri + "/" + key);
                 }
                 // Every status other than 204 produces this network-instability message. The
                 // storage service's own error body is thrown away.
@@ -953,9 +887,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
             request.AddJsonBody(input);
-            var resp = this.ApiExecute<BasicFileInfo>(request);
-
-            return resp;
+            return this.ApiExecute<BasicFileInfo>(request);
         }
         /// <summary>
         /// 批量创建文件
@@ -969,9 +901,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
             request.AddJsonBody(input);
-            var resp = this.ApiExecute(request);
-
-            return resp;
+            return this.ApiExecute(request);
         }
         /// <summary>
         /// 获取文件存储空间信息
@@ -983,9 +913,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<FileCapacity>(request);
-
-            return resp;
+            return this.ApiExecute<FileCapacity>(request);
         }
         /// <summary>
         /// 下载文件
@@ -1029,9 +957,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
             request.AddJsonBody(input);
-            var resp = this.ApiExecute(request);
-
-            return resp;
+            return this.ApiExecute(request);
         }
         /// <summary>
         /// 根据Id获取排料零件详情
@@ -1043,9 +969,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<ProductDetailViewDto>(request);
-
-            return resp;
+            return this.ApiExecute<ProductDetailViewDto>(request);
         }
         /// <summary>
         /// 创建零件
@@ -1059,9 +983,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
             request.AddJsonBody(input);
-            var resp = this.ApiExecute<ProductViewDto>(request);
-
-            return resp;
+            return this.ApiExecute<ProductViewDto>(request);
         }
         /// <summary>
         /// 批量更新零件工艺类型
@@ -1103,9 +1025,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
             request.AddJsonBody(input);
-            var resp = this.ApiExecute<List<ProductViewDto>>(request);
-
-            return resp;
+            return this.ApiExecute<List<ProductViewDto>>(request);
         }
         /// <summary>
         /// 删除排料零件
@@ -1151,8 +1071,7 @@ namespace Beaver.Service
             {
                 request.AddParameter("Filter", input.Filter);
             }
-            var resp = this.ApiExecute<List<ProductViewDto>>(request);
-            return resp;
+            return this.ApiExecute<List<ProductViewDto>>(request);
         }
         /// <summary>
         /// 同步方案零件
@@ -1167,8 +1086,7 @@ namespace Beaver.Service
             request.AddParameter("ProjectId", input.ProjectId);
             // NestCount is always sent, even when it is zero.
             request.AddParameter("NestCount", input.NestCount);
-            var resp = this.ApiExecute<List<ProductViewDto>>(request);
-            return resp;
+            return this.ApiExecute<List<ProductViewDto>>(request);
         }
         /// <summary>
         /// 获取排图订单详情
@@ -1181,8 +1099,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<List<NestOrderDetail>>(request);
-            return resp;
+            return this.ApiExecute<List<NestOrderDetail>>(request);
         }
         public ApiResult BatchUpdateFromExcel(ProductBatchUpdateFromExcelDto input)
         {
@@ -1219,9 +1136,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<NestSettingViewDto>(request);
-
-            return resp;
+            return this.ApiExecute<NestSettingViewDto>(request);
         }
         /// <summary>
         /// 更新排料编辑中的排料参数
@@ -1240,8 +1155,7 @@ namespace Beaver.Service
             // to end up in the URL.
             request.AddQueryParameter("id", id.ToString());
             request.AddJsonBody(input);
-            var resp = ApiExecute(request);
-            return resp;
+            return ApiExecute(request);
         }
         /// <summary>
         /// 创建排料单
@@ -1255,9 +1169,7 @@ namespace Beaver.Service
             };
             request.AddJsonBody(input);
 
-            var resp = this.ApiExecute<NestOrderDto>(request);
-
-            return resp;
+            return this.ApiExecute<NestOrderDto>(request);
         }
 
         /// <summary>
@@ -1276,9 +1188,7 @@ namespace Beaver.Service
             };
             request.AddJsonBody(input);
 
-            var resp = this.ApiExecute<NestOrderMoneyDto>(request);
-
-            return resp;
+            return this.ApiExecute<NestOrderMoneyDto>(request);
         }
         /// <summary>
         /// 创建人工排料单
@@ -1293,9 +1203,7 @@ namespace Beaver.Service
             };
             request.AddJsonBody(input);
 
-            var resp = this.ApiExecute<NestOrderDto>(request);
-
-            return resp;
+            return this.ApiExecute<NestOrderDto>(request);
         }
 
         /// <summary>
@@ -1330,9 +1238,7 @@ namespace Beaver.Service
             request.AddParameter("OrderState", input.OrderState);
             request.AddParameter("Sorting", input.Sorting);
 
-            var resp = this.ApiExecute<PagedResult<NestOrderViewDto>>(request);
-
-            return resp;
+            return this.ApiExecute<PagedResult<NestOrderViewDto>>(request);
         }
         public ApiResult UpdateNestOrderState(Guid id, NestOrderUpdateDto input)
         {
@@ -1383,9 +1289,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<NestTotalViewDto>(request);
-
-            return resp;
+            return this.ApiExecute<NestTotalViewDto>(request);
         }
         public ApiResult UpdateOrderUseRate(Guid id, NestOrderUseRateUpdateDto input)
         {
@@ -1410,9 +1314,7 @@ namespace Beaver.Service
                 RequestFormat = DataFormat.Json,
             };
 
-            var resp = this.ApiExecute<List<NestResultViewDto>>(request);
-
-            return resp;
+            return this.ApiExecute<List<NestResultViewDto>>(request);
         }
 
         /// <summary>
@@ -1429,9 +1331,7 @@ namespace Beaver.Service
             // ResultState is added as an enum and so converted with ToString. The query carries
             // the member name, not its number.
             request.AddParameter("ResultState", resultState);
-            var resp = this.ApiExecute<List<NestResultViewDto>>(request);
-
-            return resp;
+            return this.ApiExecute<List<NestResultViewDto>>(request);
         }
         /// <summary>
         /// 获取排料价格日志
@@ -1448,9 +1348,7 @@ namespace Beaver.Service
             request.AddParameter("MaxResultCount", input.MaxResultCount);
             request.AddParameter("Filter", input.Filter);
             request.AddParameter("Sorting", input.Sorting);
-            var resp = this.ApiExecute<PagedResult<NestCostLogViewDto>>(request);
-
-            return resp;
+            return this.ApiExecute<PagedResult<NestCostLogViewDto>>(request);
         }
         /// <summary>
         /// 删除排版单
@@ -1507,9 +1405,7 @@ namespace Beaver.Service
             };
             request.AddParameter("ProjectId", input.ProjectId);
             request.AddParameter("NestOrderId", input.NestOrderId);
-            var resp = this.ApiExecute<List<NestResultMaterialDto>>(request);
-
-            return resp;
+            return this.ApiExecute<List<NestResultMaterialDto>>(request);
         }
         /// <summary>
         /// 根据订单Ids获取用料统计
@@ -1528,9 +1424,7 @@ namespace Beaver.Service
             {
                 request.AddParameter("NestOrderIds", oid);
             }
-            var resp = this.ApiExecute<List<NestResultMaterialDto>>(request);
-
-            return resp;
+            return this.ApiExecute<List<NestResultMaterialDto>>(request);
         }
         public ApiResult<List<OriginalFileViewDto>> GetProjectOriginalsByProjectId(Guid projectId)
         {
@@ -1538,9 +1432,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<List<OriginalFileViewDto>>(request);
-
-            return resp;
+            return this.ApiExecute<List<OriginalFileViewDto>>(request);
         }
         public ApiResult UploadProductOriginal(OriginalFileCreateDto input)
         {
@@ -1565,9 +1457,7 @@ namespace Beaver.Service
             };
             request.AddJsonBody(input);
 
-            var resp = this.ApiExecute<RechargeResult>(request);
-
-            return resp;
+            return this.ApiExecute<RechargeResult>(request);
         }
         /// <summary>
         /// 获取充值订单状态
@@ -1580,9 +1470,7 @@ namespace Beaver.Service
             {
                 RequestFormat = DataFormat.Json,
             };
-            var resp = this.ApiExecute<UserOrder>(request);
-
-            return resp;
+            return this.ApiExecute<UserOrder>(request);
         }
         /// <summary>
         /// 获取可切换的租户
@@ -1598,9 +1486,7 @@ namespace Beaver.Service
 
             request.AddParameter("EditionType", input.EditionType);
 
-            var resp = this.ApiExecute<List<TenantInfo>>(request);
-
-            return resp;
+            return this.ApiExecute<List<TenantInfo>>(request);
         }
         /// <summary>
         /// 供应商匹配nest零件
