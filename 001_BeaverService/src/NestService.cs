@@ -844,17 +844,17 @@ namespace Beaver.Service
         /// <summary>
         /// 根据文件路径获取文件流
         /// </summary>
-        /// <param name="fliePath"></param>
+        /// <param name="filePath"></param>
         /// <returns></returns>
-        public ApiResult<string> GetSvgFile(string fliePath)
+        public ApiResult<string> GetSvgFile(string filePath)
         {
             try
             {
 
-                // fliePath is a full URL used as the client's base URL. The request has no
+                // filePath is a full URL used as the client's base URL. The request has no
                 // resource, so the GET targets that URL exactly. No timeout is set and no token is
                 // attached.
-                RestClient restClient = new RestClient(fliePath) { Timeout = -1 };
+                RestClient restClient = new RestClient(filePath) { Timeout = -1 };
                 RestRequest restRequest = new RestRequest(Method.GET);
                 var restResult = restClient.Execute(restRequest);
                 // Both 200 and 204 count as found. A 204 returns empty content, which callers
@@ -1410,9 +1410,9 @@ namespace Beaver.Service
         /// <summary>
         /// 根据订单Ids获取用料统计
         /// </summary>
-        /// <param name="oirderIds"></param>
+        /// <param name="orderIds"></param>
         /// <returns></returns>
-        public ApiResult<List<NestResultMaterialDto>> GetNestResultMaterialsByOrderIds(List<Guid> oirderIds)
+        public ApiResult<List<NestResultMaterialDto>> GetNestResultMaterialsByOrderIds(List<Guid> orderIds)
         {
             var request = new RestRequest($"api/cad/nest/nest-result-material/by-order-ids", Method.GET)
             {
@@ -1420,7 +1420,7 @@ namespace Beaver.Service
             };
             // Each order id is added as its own NestOrderIds parameter. An empty list sends none,
             // so what the server returns then depends on how it treats a missing filter.
-            foreach(var oid in oirderIds)
+            foreach(var oid in orderIds)
             {
                 request.AddParameter("NestOrderIds", oid);
             }
