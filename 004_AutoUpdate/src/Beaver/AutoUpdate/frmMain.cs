@@ -30,7 +30,7 @@ namespace Beaver.AutoUpdate
             l_SynFileInfoList = new List<SynFileInfo>();
         }
         #region 构造函数
-        public frmMain(string type)
+        public frmMain(string argument)
         {
             InitializeComponent();
 
@@ -41,12 +41,12 @@ namespace Beaver.AutoUpdate
             l_SynFileInfoList = new List<SynFileInfo>();
             try
             {
-                string[] ls = type.Split('@');
+                string[] parts = argument.Split('@');
 
-                if (ls.Length == 3)
+                if (parts.Length == 3)
                 {
-                    this.applicationType = ls[1];
-                    this.applicationPath = ls[2];
+                    this.applicationType = parts[1];
+                    this.applicationPath = parts[2];
                 }
             }
             catch
@@ -62,7 +62,7 @@ namespace Beaver.AutoUpdate
         Int64 downloadSize = 0;
         int errorCount = 0;
         string pathConfig = string.Empty;
-        SynFileInfo DownloadCompliteFileInfo;
+        SynFileInfo DownloadCompleteFileInfo;
 
         SynFileInfo DownloadFileInfo;
 
@@ -112,16 +112,16 @@ namespace Beaver.AutoUpdate
             }
             updateConfig.Application = applicationPath;
             updateConfig.ServerUrl = updateConfig.ServerUrl + "/" + this.applicationType + "/";
-            WebClient webclinet = new WebClient();
+            WebClient webClient = new WebClient();
             string xmlUrl = updateConfig.ServerUrl + "ClentFile.xml";//获取Server上的文件数据的URL   
             string workPath = AppDomain.CurrentDomain.BaseDirectory;
-            string workPath1 = workPath + applicationType;
-            if (!Directory.Exists(workPath1))
+            string updatePath = workPath + applicationType;
+            if (!Directory.Exists(updatePath))
             {
-                Directory.CreateDirectory(workPath1);
+                Directory.CreateDirectory(updatePath);
             }
             string xmlPath = workPath + applicationType + @"\ClentFile.xml";
-            try { webclinet.DownloadFile(xmlUrl, xmlPath); } catch (WebException) { File.Delete(xmlPath); }
+            try { webClient.DownloadFile(xmlUrl, xmlPath); } catch (WebException) { File.Delete(xmlPath); }
             Process[] processList = Process.GetProcesses();
             for (int i = 0; i < processList.Length; i++)
             {
@@ -245,9 +245,9 @@ namespace Beaver.AutoUpdate
             if (isConnected())
             {
                 ThreadPool.SetMaxThreads(4, 4);
-                foreach (SynFileInfo FileInfo in l_SynFileInfoList.ToArray())
+                foreach (SynFileInfo fileInfo in l_SynFileInfoList.ToArray())
                 {
-                    StartDownLoad(FileInfo);
+                    StartDownload(fileInfo);
                 }
             }
             else
@@ -264,8 +264,8 @@ namespace Beaver.AutoUpdate
         /// <summary>
         /// 开始下载
         /// </summary>
-        /// <param name="FileInfo"></param>
-        private void StartDownLoad(SynFileInfo FileInfo)
+        /// <param name="fileInfo"></param>
+        private void StartDownload(SynFileInfo fileInfo)
         {
             try
             {
@@ -274,39 +274,39 @@ namespace Beaver.AutoUpdate
                 DownClient.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(client_DownloadFileCompleted);
                 string workPath = AppDomain.CurrentDomain.BaseDirectory + "\\" + applicationType + "\\";
                 string baseFullPath = Path.GetFullPath(workPath);
-                string filePath = Path.GetFullPath(workPath + FileInfo.DocName.Replace("/", "\\"));
+                string filePath = Path.GetFullPath(workPath + fileInfo.DocName.Replace("/", "\\"));
                 if (!filePath.StartsWith(baseFullPath, StringComparison.OrdinalIgnoreCase))
                 {
-                    throw new InvalidOperationException("文件路径无效：" + FileInfo.DocName);
+                    throw new InvalidOperationException("文件路径无效：" + fileInfo.DocName);
                 }
                 string temppath = Path.GetDirectoryName(filePath);
                 if (!Directory.Exists(temppath)) Directory.CreateDirectory(temppath);
-                string strUrl = this.updateConfig.ServerUrl + FileInfo.DocName.Replace("\\", "/");
-                DownClient.DownloadFileAsync(new Uri(strUrl), filePath, FileInfo);
+                string strUrl = this.updateConfig.ServerUrl + fileInfo.DocName.Replace("\\", "/");
+                DownClient.DownloadFileAsync(new Uri(strUrl), filePath, fileInfo);
             }
             catch (Exception ex)
             {
                 ShowError(ex.Message, "错误提示");
-                client_DownloadFileCompleted(this, new AsyncCompletedEventArgs(ex, false, FileInfo));
+                client_DownloadFileCompleted(this, new AsyncCompletedEventArgs(ex, false, fileInfo));
             }
         }
         #endregion
         #region 完成下载
         private void client_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
-            DownloadCompliteFileInfo = e.UserState as SynFileInfo;
-            if (DownloadCompliteFileInfo.FileSize != DownloadCompliteFileInfo.Size)
+            DownloadCompleteFileInfo = e.UserState as SynFileInfo;
+            if (DownloadCompleteFileInfo.FileSize != DownloadCompleteFileInfo.Size)
             {
-                DownloadCompliteFileInfo.Image = Resources.cross;
-                DownloadCompliteFileInfo.SynSpeed = "0%";
+                DownloadCompleteFileInfo.Image = Resources.cross;
+                DownloadCompleteFileInfo.SynSpeed = "0%";
                 //如果下载失败，后回退下载数据
-                downloadSize -= DownloadCompliteFileInfo.SynSize;
+                downloadSize -= DownloadCompleteFileInfo.SynSize;
                 errorCount = errorCount + 1;
             }
             else
             {
-                DownloadCompliteFileInfo.Image = Resources.tick;
-                DownloadCompliteFileInfo.SynSpeed = "100%";
+                DownloadCompleteFileInfo.Image = Resources.tick;
+                DownloadCompleteFileInfo.SynSpeed = "100%";
                 downCount = downCount + 1;
                 //进度
                 lbl_SUM.Text = string.Format("文件：{0}/{1}", downCount, updateFile.Files.Count);
@@ -314,7 +314,7 @@ namespace Beaver.AutoUpdate
             }
 
 
-            l_SynFileInfoList.Remove(DownloadCompliteFileInfo);
+            l_SynFileInfoList.Remove(DownloadCompleteFileInfo);
             if (l_SynFileInfoList.Count <= 0)
             {
                 if (updateThread != null)
@@ -332,7 +332,7 @@ namespace Beaver.AutoUpdate
                 }
                 else
                 {
-                    CompledUpdate();
+                    CompleteUpdate();
                 }
                 btn_Ok.Enabled = true;
 
@@ -414,7 +414,7 @@ namespace Beaver.AutoUpdate
         /// <summary>
         /// 完成更新
         /// </summary>
-        private void CompledUpdate()
+        private void CompleteUpdate()
         {
             if (cb_Start.Checked)
             {
