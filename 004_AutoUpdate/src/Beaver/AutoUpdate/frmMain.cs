@@ -202,7 +202,7 @@ namespace Beaver.AutoUpdate
                 {
                     for (int i = 0; i < updateFile.Files.Count; i++)
                     {
-                        size = Convert.ToInt64(updateFile.Files[i].Size);
+                        size = updateFile.Files[i].Size;
                         downSize = downSize + size;
 
                         SynFileInfo fileInfo = new SynFileInfo()
@@ -258,8 +258,7 @@ namespace Beaver.AutoUpdate
 
         private bool isConnected()
         {
-            int i = 0;
-            return InternetGetConnectedState(out i, 0);
+            return InternetGetConnectedState(out _, 0);
         }
         /// <summary>
         /// 开始下载
@@ -437,7 +436,7 @@ namespace Beaver.AutoUpdate
                         return;
                     }
 
-                    Core.Helper.CommHelper.OpenWebUrl(updateConfig.Application);
+                    CommHelper.OpenWebUrl(updateConfig.Application);
                     Close();
                 }
             }
