@@ -10,7 +10,7 @@ namespace AutoUpdate
         public string DocName { get; set; }
 
         /// <summary>
-        /// 已下载的大小 (M)
+        /// 已下载的大小 (字节)
         /// </summary>
         public long DownSize { get; set; } = 0;
 
@@ -27,7 +27,7 @@ namespace AutoUpdate
         public System.Drawing.Image Image { get; set; }
 
         /// <summary>
-        /// 同步的大小 (M)
+        /// 同步的大小 (字节)
         /// </summary>
         public long SynSize { get; set; } = 0;
 
