@@ -138,7 +138,7 @@ namespace Beaver.Install
                     continue;
                 }
                 // The registry key is addressed by the version code, not by the display name.
-                string cadVersionCode2 =  Core.Helper.CommHelper.GetVersionCode(cadName);
+                string acadVersionCode =  Core.Helper.CommHelper.GetVersionCode(cadName);
                 // ReplaceVersion picks the build folder. Without a match, the four-character
                 // suffix itself is used as the folder name.
                 string cadVersion = cadName.Substring(cadName.Length - 4);
@@ -155,9 +155,9 @@ namespace Beaver.Install
                     // Deletes the entry kept under the DLL file name before writing the SubKey
                     // entry, so the CAD is not left with both registrations. The new entry uses
                     // LOADCTRLS 2.
-                    this.RemoveDemandLoadingEntries(cadVersionCode2, "Beaver.Cad.Plugin.dll");
+                    this.RemoveDemandLoadingEntries(acadVersionCode, "Beaver.Cad.Plugin.dll");
 
-                    if (!this.CreateDemandLoadingEntries(cadVersionCode2, plugin.SubKey, desc, path, true, 2))
+                    if (!this.CreateDemandLoadingEntries(acadVersionCode, plugin.SubKey, desc, path, true, 2))
                     {
                         ShowError(cadName+" " + regName + " 加载失败", "错误提示");
                         failCount++;
@@ -496,8 +496,7 @@ namespace Beaver.Install
             if (plugin == null) return;
 
             // Only the first selected CAD is used, even when several are selected.
-            object obj = this.listBoxAutoCAD.SelectedItem;
-            string cadName = obj.ToString();
+            string cadName = this.listBoxAutoCAD.SelectedItem.ToString();
 
             string filePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             // The updater is looked up next to this executable, unlike plugin builds. If it is
@@ -539,8 +538,7 @@ namespace Beaver.Install
             PluginInfo plugin = (PluginInfo)listBoxBeaver.SelectedItem ;
             if (plugin == null) return;
 
-            object obj = this.listBoxAutoCAD.SelectedItem;
-            string cadName = obj.ToString();
+            string cadName = this.listBoxAutoCAD.SelectedItem.ToString();
 
             if (cadName.Contains("ZW"))
             {
@@ -552,10 +550,10 @@ namespace Beaver.Install
                 {
                     // The folder comes from the LOADER path. An entry without LOADER shows
                     // nothing.
-                    object obj2 = registry.GetValue("LOADER");
-                    if (obj2 != null)
+                    object loader = registry.GetValue("LOADER");
+                    if (loader != null)
                     {
-                        string directory = Path.GetDirectoryName((string)obj2);
+                        string directory = Path.GetDirectoryName((string)loader);
 
                         if (Directory.Exists(directory))
                         {
@@ -581,10 +579,10 @@ namespace Beaver.Install
 
                 if (registry != null)
                 {
-                    object obj2 = registry.GetValue("LOADER");
-                    if (obj2 != null)
+                    object loader = registry.GetValue("LOADER");
+                    if (loader != null)
                     {
-                        string directory = Path.GetDirectoryName((string)obj2);
+                        string directory = Path.GetDirectoryName((string)loader);
 
                         if (Directory.Exists(directory))
                         {
