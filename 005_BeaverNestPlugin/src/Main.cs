@@ -104,13 +104,13 @@ namespace Beaver.Nest.Plugin
 		private void InitMenu()
 		{
 			AcadApplication ad = Application.AcadApplication as AcadApplication;
-			var beaverMenus = ad.MenuGroups.Item(0).Menus;
-			var porpMenu = beaverMenus.Add("海狸");
+			var menus = ad.MenuGroups.Item(0).Menus;
+			var beaverMenu = menus.Add("海狸");
 			// Each macro ends in a newline so choosing the item runs the command at once, as if
 			// Enter were pressed.
-			porpMenu.AddMenuItem(porpMenu.Count + 1, "套料", "NEST\n");
-			porpMenu.AddMenuItem(porpMenu.Count + 1, "参数", "USET\n");
-			var toolMenu = porpMenu.AddSubMenu(porpMenu.Count + 1, "工具");
+			beaverMenu.AddMenuItem(beaverMenu.Count + 1, "套料", "NEST\n");
+			beaverMenu.AddMenuItem(beaverMenu.Count + 1, "参数", "USET\n");
+			var toolMenu = beaverMenu.AddSubMenu(beaverMenu.Count + 1, "工具");
 			// Positions inside the submenu are counted from toolMenu, so each tool goes after the
 			// ones already added.
 			toolMenu.AddMenuItem(toolMenu.Count + 1, "合并DXF", "MDXF\n");
@@ -121,10 +121,10 @@ namespace Beaver.Nest.Plugin
 			toolMenu.AddMenuItem(toolMenu.Count + 1, "快速并线", "NJL\n");
 			toolMenu.AddMenuItem(toolMenu.Count + 1, "快速分层", "NRL\n");
 			toolMenu.AddMenuItem(toolMenu.Count + 1, "文本互转", "NTC\n");
-			porpMenu.AddSeparator(porpMenu.Count + 1);
-			porpMenu.AddMenuItem(porpMenu.Count + 1, "关于  ", "HLGY\n");
+			beaverMenu.AddSeparator(beaverMenu.Count + 1);
+			beaverMenu.AddMenuItem(beaverMenu.Count + 1, "关于  ", "HLGY\n");
 			// Count + 1 places the menu after every menu already in the menu bar.
-			porpMenu.InsertInMenuBar(ad.MenuBar.Count + 1);
+			beaverMenu.InsertInMenuBar(ad.MenuBar.Count + 1);
 		}
 
 		#endregion
