@@ -21,7 +21,7 @@ namespace Beaver.Unfold.Install
         }
         List<PluginInfo> GetPlugins()
         {
-            List <PluginInfo> src= new List<PluginInfo>()
+            return new List<PluginInfo>()
             {
                  new PluginInfo()
                 {   Name = $"Beaver.Nest.Plugin.dll",
@@ -30,12 +30,10 @@ namespace Beaver.Unfold.Install
                     Directory = "Nest"
                 },
             };
-            return src;
         }
         private void frmMain_Load(object sender, EventArgs e)
         {
-            var src = GetPlugins();
-            listBoxBeaver.DataSource = src;
+            listBoxBeaver.DataSource = GetPlugins();
             // Bound by property name as a string, so renaming the PluginInfo properties breaks the
             // display without a compile error.
             listBoxBeaver.DisplayMember = "DisplayName";
@@ -61,9 +59,8 @@ namespace Beaver.Unfold.Install
         private void button_load_Click(object sender, EventArgs e)
         {
             //判断cad版本
-            int count = listBoxAutoCAD.SelectedItems.Count;
             // With no version selected, nothing happens and no message is shown.
-            if (count == 0) return;
+            if (listBoxAutoCAD.SelectedItems.Count == 0) return;
 
             // Only the first selected plugin is used, although the list allows several.
             PluginInfo plugin = (PluginInfo)listBoxBeaver.SelectedItem;
@@ -107,8 +104,7 @@ namespace Beaver.Unfold.Install
         private void button_unload_Click(object sender, EventArgs e)
         {
             //判断cad版本
-            int count = listBoxAutoCAD.SelectedItems.Count;
-            if (count == 0) return;
+            if (listBoxAutoCAD.SelectedItems.Count == 0) return;
             PluginInfo plugin = (PluginInfo)listBoxBeaver.SelectedItem;
             if (plugin == null) return;
             int lostcount = 0;
