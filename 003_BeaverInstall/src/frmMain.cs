@@ -38,17 +38,13 @@ namespace Beaver.Install
 
         private List<PluginInfo> GetPlugins()
         {
-            string version = GetVersion();
-
-            List<PluginInfo> plugins = new List<PluginInfo>() 
+            return new List<PluginInfo>() 
             {
                 new PluginInfo ( ) 
                 {
-                    Name = "Beaver.Cad.Plugin.dll", Description = "海狸插件",Version =  "V"+version
+                    Name = "Beaver.Cad.Plugin.dll", Description = "海狸插件",Version =  "V"+GetVersion()
                 }
             };
-
-            return plugins;
         }
         private string GetVersion()
         {
@@ -71,8 +67,7 @@ namespace Beaver.Install
         }
         private void frmMain_Load(object sender, EventArgs e)
         {
-            List<PluginInfo> plugins = GetPlugins();
-            listBoxBeaver.DataSource = plugins;
+            listBoxBeaver.DataSource = GetPlugins();
             listBoxBeaver.DisplayMember = "DisplayName";
             listBoxBeaver.ValueMember = "Name";
 
@@ -98,8 +93,7 @@ namespace Beaver.Install
 
         private void button_load_Click(object sender, EventArgs e)
         {
-            int count = listBoxAutoCAD.SelectedItems.Count;
-            if (count == 0) return;
+            if (listBoxAutoCAD.SelectedItems.Count == 0) return;
 
             PluginInfo plugin = (PluginInfo)listBoxBeaver.SelectedItem;
             if (plugin == null) return;
@@ -177,8 +171,7 @@ namespace Beaver.Install
 
         private void button_unload_Click(object sender, EventArgs e)
         {
-            int count = listBoxAutoCAD.SelectedItems.Count;
-            if (count == 0) return;
+            if (listBoxAutoCAD.SelectedItems.Count == 0) return;
 
             PluginInfo plugin = (PluginInfo)listBoxBeaver.SelectedItem;
             if (plugin == null) return;
@@ -489,8 +482,7 @@ namespace Beaver.Install
         #endregion
         private void btnUpdate_Click(object sender, EventArgs e)
         {
-            int count = listBoxAutoCAD.SelectedItems.Count;
-            if (count == 0) return;
+            if (listBoxAutoCAD.SelectedItems.Count == 0) return;
 
             PluginInfo plugin = (PluginInfo)listBoxBeaver.SelectedItem;
             if (plugin == null) return;
@@ -532,8 +524,7 @@ namespace Beaver.Install
 
         private void btnDirectory_Click(object sender, EventArgs e)
         {
-            int count = listBoxAutoCAD.SelectedItems.Count;
-            if (count == 0) return;
+            if (listBoxAutoCAD.SelectedItems.Count == 0) return;
 
             PluginInfo plugin = (PluginInfo)listBoxBeaver.SelectedItem ;
             if (plugin == null) return;
