@@ -120,7 +120,7 @@ namespace Beaver.AutoUpdate
             {
                 Directory.CreateDirectory(updatePath);
             }
-            string xmlPath = workPath + applicationType + @"\ClentFile.xml";
+            string xmlPath = updatePath + @"\ClentFile.xml";
             try { webClient.DownloadFile(xmlUrl, xmlPath); } catch (WebException) { File.Delete(xmlPath); }
             Process[] processList = Process.GetProcesses();
             for (int i = 0; i < processList.Length; i++)
