@@ -176,7 +176,7 @@ namespace Beaver.AutoUpdate
             if (this.InvokeRequired)
             {
                 StartUpdateHandle show = new StartUpdateHandle(StartUpdate);
-                Invoke(show);
+                BeginInvoke(show);
                 return;
             }
 
